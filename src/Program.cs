@@ -23,13 +23,13 @@ namespace DateTimeChanger
             return true;
         }
 
-        private static void setDate(string dateInYourSystemFormat) 
+        private static bool setDate(string dateInYourSystemFormat) 
         {
             if (!IsSafeArgument(dateInYourSystemFormat))
             {
                 MessageBox.Show("Error to change time of your system");
                 Application.ExitThread();
-                return;
+                return false;
             }
             ProcessStartInfo psi = new ProcessStartInfo();
             // Verb "runas" only applies when UseShellExecute is true; it requests elevation, which
@@ -51,8 +51,9 @@ namespace DateTimeChanger
                  // A declined elevation prompt throws here, so cancelling ends in this message.
                  MessageBox.Show("Error to change time of your system");
                  Application.ExitThread();
-
+                 return false;
              }
+             return true;
         }
         
            
@@ -88,14 +89,14 @@ namespace DateTimeChanger
      static void Main(string[] args)
       {
 
-                // Both arguments are required; with fewer than two, args[0] or args[1] throws
-                // outside the try block, so no message box is shown.
-                string date = args[0];
-                string time = args[1];
+            // Both arguments are required; with fewer than two, args[0] or args[1] throws
+            // and the error box below shows it.
             try
             {
-                setDate(date);
-                setTime(time);
+                string date = args[0];
+                string time = args[1];
+                if (setDate(date))
+                    setTime(time);
             }
             catch(Exception e)
             {
