@@ -100,7 +100,7 @@ namespace DateTimeChanger
             }
             catch(Exception e)
             {
-                MessageBox.Show(e.Message.ToString(),"Sample Author Contoso >> Error ",MessageBoxButtons.OK,MessageBoxIcon.Error);
+                MessageBox.Show(e.Message,"Sample Author Contoso >> Error ",MessageBoxButtons.OK,MessageBoxIcon.Error);
                 Application.ExitThread();
             }
 
